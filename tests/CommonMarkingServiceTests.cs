@@ -2,6 +2,7 @@
  * The GTINs of an order, filled by CommonMarkingService over the real repositories.
  */
 using System;
+using System.Threading.Tasks;
 using AlcoholMarking.Models;
 using AlcoholMarking.Repositories.AlcoholMarkingPlugin;
 using AlcoholMarking.Repositories.PackedDrinks;
@@ -15,7 +16,7 @@ namespace AlcoholMarking.Tests;
 public class CommonMarkingServiceTests
 {
     [Fact]
-    public void KeepsTheLastChosenGtinOfAProductWithSeveral()
+    public async Task KeepsTheLastChosenGtinOfAProductWithSeveral()
     {
         var host = TestHost.Create(new AlcoholMarkingPluginConfig(false, true, false), [], []);
         var cider = new Product(Guid.NewGuid(), "Cider", ["4601234567890"]);
@@ -29,7 +30,7 @@ public class CommonMarkingServiceTests
 
         service.SetGtinForItem(orderId, wine.Id, "4607777777771");
         service.SetGtinForItem(orderId, wine.Id, "4607777777788");
-        service.EnsureGtinsAreFilled(orderId).Wait();
+        await service.EnsureGtinsAreFilled(orderId);
 
         Assert.Equal(
             new AlcoholMarkingPluginData([
