@@ -24,7 +24,6 @@ public abstract class ExternalDataRepository<T>
 
     /// <summary>Инициализация репозитория.</summary>
     /// <param name="operationService">Сервис операций.</param>
-    // ReSharper disable once NotNullMemberIsNotInitialized
     [UsedImplicitly]
     protected ExternalDataRepository(IOperationService operationService) => _operationService = operationService;
 
