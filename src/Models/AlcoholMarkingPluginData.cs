@@ -29,5 +29,6 @@ internal record AlcoholMarkingPluginData(HashSet<AlcoholMarkingPluginDataItem> I
     public virtual bool Equals(AlcoholMarkingPluginData? other) =>
         Items.SetEquals(other?.Items ?? new HashSet<AlcoholMarkingPluginDataItem>());
 
-    public override int GetHashCode() => Items.GetHashCode();
+    public override int GetHashCode() =>
+        Items.Aggregate(0, (hash, item) => hash ^ item.GetHashCode());
 }
